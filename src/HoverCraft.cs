@@ -55,7 +55,7 @@ public class HoverCraft : MonoBehaviour
         if (!(audio.pitch <= 1))
         {
             Pitchincresae -= 0.1f;
-            audio.pitch = Pitch + Pitchincresae * 0.1f;
+            audio.pitch = Pitch + Pitchincresae * 0.5f;
         }
     }
 

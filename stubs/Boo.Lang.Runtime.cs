@@ -1,4 +1,2 @@
 // Stand-in for the Boo runtime; the scripts only name its namespace.
 namespace Boo.Lang.Runtime;
-
-public class RuntimeStandIn { }

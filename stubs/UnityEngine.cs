@@ -25,7 +25,7 @@ public class Transform
 {
     const float Degree = MathF.PI / 180;
     public Vector3 position;
-    public N.Quaternion rotation = N.Quaternion.Identity;
+    N.Quaternion rotation = N.Quaternion.Identity;
     public Vector3 up => Turn(Vector3.up);
     public void Rotate(Vector3 e) => Rotate(e.x, e.y, e.z);
     public void Rotate(float x, float y, float z) => rotation *= N.Quaternion.CreateFromYawPitchRoll(y * Degree, x * Degree, z * Degree);
@@ -44,7 +44,7 @@ public class GameObject
     public string name;
     public Transform transform = new();
     public GameObject(string name) => scene[this.name = name] = this;
-    public static GameObject Find(string name) => scene.GetValueOrDefault(name);
+    public static GameObject Find(string name) => scene[name];
 }
 
 public class MonoBehaviour
@@ -83,7 +83,7 @@ public static class Physics
     }
 }
 
-public static class Mathf { public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1); }
+public static class Mathf { public static float Lerp(float a, float b, float t) => a + (b - a) * t; }
 
 public static class Time { public static float deltaTime = 0.02f; }
 

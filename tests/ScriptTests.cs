@@ -23,6 +23,8 @@ public class ScriptTests
         Assert.True(craft.audio.isPlaying && craft.audio.clip == craft.propp);
         for (var i = 0; i < 100; i++) craft.enginerev();
         Assert.InRange(craft.audio.pitch, 4, 4.05f);
+        craft.enginerevdown();
+        Assert.True(craft.audio.pitch > 3.9f);
         for (var i = 0; i < 100; i++) craft.enginerevdown();
         Assert.InRange(craft.audio.pitch, 0.95f, 1);
     }
