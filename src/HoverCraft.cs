@@ -24,13 +24,13 @@ public class HoverCraft : MonoBehaviour
 
     public int Pitch;
 
-    public float Pitchincresae;
+    public float Pitchincrease;
 
     public HoverCraft()
     {
         propspeed = 60;
         Pitch = 1;
-        Pitchincresae = 0.01f;
+        Pitchincrease = 0.01f;
     }
 
     public virtual void Start()
@@ -43,10 +43,10 @@ public class HoverCraft : MonoBehaviour
     {
         if (!(audio.pitch >= 4))
         {
-            Pitchincresae += 0.09f;
+            Pitchincrease += 0.09f;
             // Each call adds 0.09, raising pitch by 0.045. The check comes before the raise, so
             // pitch can pass 4 by one step.
-            audio.pitch = Pitch + Pitchincresae * 0.5f;
+            audio.pitch = Pitch + Pitchincrease * 0.5f;
         }
     }
 
@@ -54,8 +54,8 @@ public class HoverCraft : MonoBehaviour
     {
         if (!(audio.pitch <= 1))
         {
-            Pitchincresae -= 0.1f;
-            audio.pitch = Pitch + Pitchincresae * 0.5f;
+            Pitchincrease -= 0.1f;
+            audio.pitch = Pitch + Pitchincrease * 0.5f;
         }
     }
 
